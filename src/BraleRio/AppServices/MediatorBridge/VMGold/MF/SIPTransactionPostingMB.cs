@@ -1,0 +1,86 @@
+#region Namespace Inclusions
+
+using System.Data;
+using Bralerio.AppServices.IBridge.VMGold.MF;
+using Bralerio.AppServices.BusinessLogic.VMGold.MF;
+using Bralerio.Shared.DataAccess;
+
+#endregion
+namespace Bralerio.AppServices.MediatorBridge.VMGold.MF
+{
+    #region SIPTransactionPostingMB
+    public class SIPTransactionPostingMB : IMiscellaneousBridgeExtended
+    {
+        #region Private Variables
+
+        DataLib dataLibrary = null;
+        #endregion
+
+        #region Constructor/Destructor
+
+        /// <summary>
+        /// Constructor i.e to initialize dataLib
+        /// </summary>
+        /// <param name="dataLib"></param>
+        public SIPTransactionPostingMB(DataLib dataLib)
+            : base()
+        {
+            this.dataLibrary = dataLib;
+        }
+        #endregion
+
+        #region ISIPMaintenanceBridge Implementation
+
+        public bool SaveData(DataSet detailData)
+        {
+            SIPTransactionPostingBL sipTransactionPostingBL = null;
+            try
+            {
+                sipTransactionPostingBL = new SIPTransactionPostingBL(dataLibrary);
+                return sipTransactionPostingBL.SaveData(detailData);
+            }
+            catch
+            {
+                throw;
+            }
+            finally
+            {
+                sipTransactionPostingBL = null;
+            }
+        }
+
+        public bool SaveData(DataTable masterTable)
+        {
+            return false;
+        }
+
+        #endregion
+
+        #region IMiscellaneousBridgeExtended Implementation
+
+        public DataSet GetDetailData(object filterBy)
+        {
+            SIPTransactionPostingBL sipTransactionPostingBL = null;
+            try
+            {
+                sipTransactionPostingBL = new SIPTransactionPostingBL(dataLibrary);
+                return sipTransactionPostingBL.GetDetailData(filterBy);
+            }
+            catch
+            {
+                throw;
+            }
+            finally
+            {
+                sipTransactionPostingBL = null;
+            }
+        }
+
+        public DataTable GetData(object filterBy)
+        {
+            return null;
+        }
+        #endregion
+    }
+    #endregion
+}

@@ -1,0 +1,58 @@
+#region Namespace Inclusions
+
+using Bralerio.AppServices.IBridge.VMGold.MF;
+using Bralerio.AppServices.BusinessLogic.VMGold.MF;
+using Bralerio.Shared.DataAccess;
+using System.Data;
+
+#endregion
+namespace Bralerio.AppServices.MediatorBridge.VMGold.MF
+{
+    #region ServiceRequestBridge
+    public class ServiceRequestBridge : IServiceRequestBridge
+    {
+        #region Private Variables
+
+        DataLib dataLibrary = null;
+        #endregion
+
+        #region Constructor/Destructor
+
+        /// <summary>
+        /// Constructor
+        /// </summary>
+        /// <param name="dataLib"></param>
+        public ServiceRequestBridge(DataLib dataLib)
+        {
+            this.dataLibrary = dataLib;
+        }
+
+        #endregion
+
+        #region IServiceRequestBridge Implementation
+
+        public bool SaveRequest(DataTable requestData)
+        {
+            ServiceRequestBL srObject = null;
+            bool flag = false;
+            try
+            {
+                srObject = new ServiceRequestBL(dataLibrary);
+                flag = srObject.SaveRequest(requestData);
+                return flag;
+            }
+            catch
+            {
+                throw;
+            }
+            finally
+            {
+                if (srObject != null)
+                    srObject = null;
+            }
+        }
+
+        #endregion
+    }
+    #endregion
+}
