@@ -1,0 +1,12 @@
+namespace Bralerio.AppServices.Exception
+{
+    /// <summary>
+    /// Exception raised by the application services
+    /// </summary>
+    public class Exception : System.Exception
+    {
+        public Exception(string message) : base(message) { }
+
+        public Exception(string message, System.Exception innerException) : base(message, innerException) { }
+    }
+}
