@@ -107,6 +107,7 @@ CREATE TABLE ProfitLossSetting (
 );
 
 -- Units and Amount are signed: negative for redemptions and switch-outs.
+-- TranType: Purchase, Redemption, SIP, STP Out, STP In, Dividend, Reversal.
 -- SourceType/SourceID name what a row was posted from (SIP, STP, Dividend, Reversal of a TranID).
 CREATE TABLE Transactions (
     TranID INTEGER PRIMARY KEY,
