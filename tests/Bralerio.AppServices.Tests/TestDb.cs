@@ -1,5 +1,7 @@
 using System.Collections;
+using System.Data;
 using Bralerio.Shared.DataAccess;
+using Xunit;
 
 namespace Bralerio.AppServices.Tests
 {
@@ -13,6 +15,15 @@ namespace Bralerio.AppServices.Tests
             DataLib dataLib = new DataLib("Data Source=:memory:");
             foreach (string insert in inserts) dataLib.ExecuteNonQuery(insert);
             return dataLib;
+        }
+
+        /// <summary>
+        /// The one row of a table
+        /// </summary>
+        public static DataRow One(DataTable table)
+        {
+            Assert.Single(table.Rows);
+            return table.Rows[0];
         }
 
         /// <summary>

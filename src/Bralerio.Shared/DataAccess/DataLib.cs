@@ -49,7 +49,10 @@ namespace Bralerio.Shared.DataAccess
 
         public DataTable GetDataTable(string query, IDictionary parameters = null)
         {
-            return GetDataSet(query, parameters).Tables[0];
+            DataSet dataSet = GetDataSet(query, parameters);
+            DataTable table = dataSet.Tables[0];
+            dataSet.Tables.Remove(table);
+            return table;
         }
 
         /// <summary>

@@ -21,9 +21,7 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
         /// </summary>
         public DataTable GetData(object filterBy)
         {
-            return dataLibrary.GetDataTable(@"SELECT m.MappID, m.FolioID, f.FolioNo, m.GoalID, g.GoalName, f.CustomerID
-                FROM FolioGoalMapping m JOIN Folio f ON f.FolioID = m.FolioID JOIN Goal g ON g.GoalID = m.GoalID
-                WHERE (@CustomerID IS NULL OR f.CustomerID = @CustomerID) ORDER BY g.GoalName, f.FolioNo", filterBy as IDictionary);
+            return dataLibrary.GetDataTable(Mappings, filterBy as IDictionary);
         }
 
         /// <summary>
@@ -31,10 +29,8 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
         /// </summary>
         public DataSet GetDetailData(object filterBy)
         {
-            DataSet detailData = dataLibrary.GetDataSet(@"SELECT FolioID, FolioNo, AMC FROM Folio WHERE (@CustomerID IS NULL OR CustomerID = @CustomerID) ORDER BY FolioNo;
-                SELECT GoalID, GoalName, TargetAmount FROM Goal WHERE (@CustomerID IS NULL OR CustomerID = @CustomerID) ORDER BY GoalName", filterBy as IDictionary);
-            detailData.Tables.Add(GetData(filterBy));
-            return detailData;
+            return dataLibrary.GetDataSet(@"SELECT FolioID, FolioNo, AMC FROM Folio WHERE (@CustomerID IS NULL OR CustomerID = @CustomerID) ORDER BY FolioNo;
+                SELECT GoalID, GoalName, TargetAmount FROM Goal WHERE (@CustomerID IS NULL OR CustomerID = @CustomerID) ORDER BY GoalName; " + Mappings, filterBy as IDictionary);
         }
 
         public bool SaveData(DataTable masterTable)
@@ -50,5 +46,9 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
         {
             return dataLibrary.ExecuteNonQuery("DELETE FROM FolioGoalMapping WHERE MappID = @MappID", new Hashtable { { "MappID", mappID } }) > 0;
         }
+
+        const string Mappings = @"SELECT m.MappID, m.FolioID, f.FolioNo, m.GoalID, g.GoalName, f.CustomerID
+            FROM FolioGoalMapping m JOIN Folio f ON f.FolioID = m.FolioID JOIN Goal g ON g.GoalID = m.GoalID
+            WHERE (@CustomerID IS NULL OR f.CustomerID = @CustomerID) ORDER BY g.GoalName, f.FolioNo";
     }
 }
