@@ -170,7 +170,7 @@ namespace Bralerio.AppServices.Tests
             Assert.Equal(new object[] { "Asha", "Ravi" }, Column(data, "CustomerName"));
             data.Rows[0]["Status"] = "Approved";
             data.Rows[1].Delete();
-            bridge.SaveData(data.DataSet);
+            bridge.SaveData(new DataSet { Tables = { data } });
             Assert.Equal(new object[] { "Approved", "Pending" }, Column(dataLib.GetDataTable("SELECT Status FROM Application"), "Status"));
         }
     }
