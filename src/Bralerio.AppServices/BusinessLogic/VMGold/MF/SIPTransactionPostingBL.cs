@@ -24,8 +24,7 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
             return dataLibrary.GetDataSet(@"SELECT p.SIPID, p.FolioID, f.FolioNo, p.SchemeID, s.SchemeName, @PostingDate AS TranDate, p.Amount, n.NAV, p.Amount / n.NAV AS Units
                 FROM SIP p JOIN Folio f ON f.FolioID = p.FolioID JOIN Scheme s ON s.SchemeID = p.SchemeID
                 LEFT JOIN NAV n ON n.SchemeID = p.SchemeID AND n.NAVDate = @PostingDate
-                WHERE p.Status = 'Active' AND p.StartDate <= @PostingDate AND (p.EndDate IS NULL OR p.EndDate >= @PostingDate)
-                AND CAST(strftime('%d', @PostingDate) AS INTEGER) = min(p.SIPDay, CAST(strftime('%d', @PostingDate, 'start of month', '+1 month', '-1 day') AS INTEGER))
+                WHERE " + DueOn("p.SIPDay") + @"
                 AND NOT EXISTS (SELECT 1 FROM Transactions t WHERE t.SourceType = 'SIP' AND t.SourceID = p.SIPID AND t.TranDate = @PostingDate)
                 ORDER BY f.FolioNo, p.SIPID", filterBy as IDictionary);
         }
@@ -46,6 +45,16 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
                 AND NOT EXISTS (SELECT 1 FROM AutoTransactionPendingLog l WHERE l.FolioID = p.FolioID AND l.SchemeID = p.SchemeID AND l.TranDate = @TranDate
                     AND l.TranType = 'SIP' AND l.Amount = p.Amount AND l.Status = 'Pending')", detailData.Tables[0]);
             return true;
+        }
+
+        /// <summary>
+        /// The condition that an active SIP or STP p falls due on @PostingDate: on its day of the month (the month's
+        /// last day where the month is shorter), between its start and end dates
+        /// </summary>
+        internal static string DueOn(string dayColumn)
+        {
+            return @"p.Status = 'Active' AND p.StartDate <= @PostingDate AND (p.EndDate IS NULL OR p.EndDate >= @PostingDate)
+                AND CAST(strftime('%d', @PostingDate) AS INTEGER) = min(" + dayColumn + ", CAST(strftime('%d', @PostingDate, 'start of month', '+1 month', '-1 day') AS INTEGER))";
         }
     }
 }

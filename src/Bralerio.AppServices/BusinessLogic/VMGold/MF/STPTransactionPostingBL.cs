@@ -26,8 +26,7 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
                 @PostingDate AS TranDate, p.Amount, o.NAV AS FromNAV, i.NAV AS ToNAV, -p.Amount / o.NAV AS OutUnits, p.Amount / i.NAV AS InUnits
                 FROM STP p JOIN Folio f ON f.FolioID = p.FolioID JOIN Scheme fs ON fs.SchemeID = p.FromSchemeID JOIN Scheme ts ON ts.SchemeID = p.ToSchemeID
                 LEFT JOIN NAV o ON o.SchemeID = p.FromSchemeID AND o.NAVDate = @PostingDate LEFT JOIN NAV i ON i.SchemeID = p.ToSchemeID AND i.NAVDate = @PostingDate
-                WHERE p.Status = 'Active' AND p.StartDate <= @PostingDate AND (p.EndDate IS NULL OR p.EndDate >= @PostingDate)
-                AND CAST(strftime('%d', @PostingDate) AS INTEGER) = min(p.STPDay, CAST(strftime('%d', @PostingDate, 'start of month', '+1 month', '-1 day') AS INTEGER))
+                WHERE " + SIPTransactionPostingBL.DueOn("p.STPDay") + @"
                 AND NOT EXISTS (SELECT 1 FROM Transactions t WHERE t.SourceType = 'STP' AND t.SourceID = p.STPID AND t.TranDate = @PostingDate)
                 ORDER BY f.FolioNo, p.STPID", filterBy as IDictionary);
         }
