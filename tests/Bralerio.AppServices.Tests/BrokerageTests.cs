@@ -152,11 +152,10 @@ namespace Bralerio.AppServices.Tests
             var rows = bridge.GetData(Filter("BatchNo", 1)).Rows;
             Assert.Equal(new object[] { 7.0, 8.0 }, new[] { rows[0]["Expected"], rows[1]["Expected"] });
             rows[0]["Received"] = 5.5;
-            rows[1]["Received"] = 8.0;
             Assert.True(bridge.SaveData(Set(rows[0].Table)));
 
             rows = bridge.GetData(Filter("IsReconciled", 1)).Rows;
-            Assert.Equal(new object[] { 5.5, 1.5, 0.0 }, new[] { rows[0]["Received"], rows[0]["Difference"], rows[1]["Difference"] });
+            Assert.Equal(new object[] { 1, 5.5, 1.5 }, new[] { rows.Count, rows[0]["Received"], rows[0]["Difference"] });
         }
 
         [Fact]

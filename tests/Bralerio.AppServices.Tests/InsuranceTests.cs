@@ -98,7 +98,7 @@ namespace Bralerio.AppServices.Tests
         [Fact]
         public void BulkEmailMIGivesPolicyholdersDue()
         {
-            var row = One(new BulkEmailBridgeMI(New(Policies)).GetDetailData(new ProcessParameters { { "FromDate", "2026-04-01" }, { "ToDate", "2026-04-30" } }));
+            var row = One(new BulkEmailBridgeMI(New(Policies, "INSERT INTO Policy VALUES (4, 'P-4', 1, 1, 100, 12, 1000, '2026-04-15', 'Paid Up')")).GetDetailData(new ProcessParameters { { "FromDate", "2026-04-01" }, { "ToDate", "2026-04-30" } }));
             Assert.Equal(new object[] { "Asha", "asha@x.in", "P-1", "2026-04-10" }, new[] { row["CustomerName"], row["Email"], row["PolicyNo"], row["FUPDate"] });
         }
     }

@@ -126,12 +126,13 @@ namespace Bralerio.AppServices.Tests
         {
             var bridge = new ProfitLossSettingBridge(New("INSERT INTO ProfitLossSetting VALUES ('Equity', 365, 'FIFO')"));
             var settings = bridge.GetDetailData(null);
+            settings.Tables[0].Rows[0]["AssetClass"] = "Equity Fund";
             settings.Tables[0].Rows[0]["LongTermDays"] = 366;
             settings.Tables[0].Rows.Add("Debt", 730, "Average");
             bridge.SaveData(settings);
 
             var saved = bridge.GetDetailData(null).Tables[0];
-            Assert.Equal(new object[] { "Debt", 730L, "Equity", 366L }, new[] { saved.Rows[0][0], saved.Rows[0][1], saved.Rows[1][0], saved.Rows[1][1] });
+            Assert.Equal(new object[] { "Debt", 730L, "Equity Fund", 366L }, new[] { saved.Rows[0][0], saved.Rows[0][1], saved.Rows[1][0], saved.Rows[1][1] });
         }
 
         const string Imports = "INSERT INTO ImportLog (ImportType, DBName, ImportDate, Status) VALUES ('NAV', 'Gold', '2026-12-01', 'Done'), ('NAV', 'Gold', '2026-12-03', 'Pending'), ('NAV', 'Silver', '2026-12-04', 'Pending'), ('Transactions', 'Gold', '2026-12-05', 'Pending')";

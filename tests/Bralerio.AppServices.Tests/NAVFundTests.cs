@@ -33,11 +33,11 @@ namespace Bralerio.AppServices.Tests
         public void NAVHistoryGivesTheChangeFromThePreviousNAV()
         {
             var dataLib = New(Schemes, "INSERT INTO NAV VALUES (1, '2026-03-03', 11), (1, '2026-03-02', 10), (1, '2026-03-04', 10.5), (1, '2026-03-10', 12), (2, '2026-03-03', 50)");
-            var data = new NAVHistoryBridgeMI(dataLib).GetDetailData(Filter("SchemeID", 1, "ToDate", "2026-03-04"));
+            var data = new NAVHistoryBridgeMI(dataLib).GetDetailData(Filter("SchemeID", 1, "FromDate", "2026-03-03", "ToDate", "2026-03-04"));
 
             Assert.Equal("Alpha", data.Tables[0].Rows[0]["SchemeName"]);
-            Assert.Equal(new object[] { 10.0, 11.0, 10.5 }, Column(data.Tables[1], "NAV"));
-            Assert.Equal(new object[] { Null, 1.0, -0.5 }, Column(data.Tables[1], "Change"));
+            Assert.Equal(new object[] { 11.0, 10.5 }, Column(data.Tables[1], "NAV"));
+            Assert.Equal(new object[] { 1.0, -0.5 }, Column(data.Tables[1], "Change"));
         }
 
         [Fact]

@@ -79,14 +79,14 @@ namespace Bralerio.AppServices.Tests
 
         // SIP 3 is due on the 6th; no NAV of scheme 2
         const string SIPs = @"INSERT INTO SIP (SIPID, FolioID, SchemeID, Amount, SIPDay, StartDate) VALUES
-            (1, 10, 1, 1000, 5, '2026-01-01'), (2, 20, 2, 500, 5, '2026-01-01'), (3, 10, 1, 700, 6, '2026-01-01');
+            (1, 10, 1, 1000, 5, '2026-01-01'), (2, 20, 2, 500, 5, '2026-01-01'), (3, 10, 1, 700, 6, '2026-01-01'), (4, 20, 2, 500, 5, '2026-01-01');
             INSERT INTO NAV (SchemeID, NAVDate, NAV) VALUES (1, '2026-03-05', 25)";
 
         [Fact]
         public void SIPBrowserCountsTheInstallmentsPosted()
         {
-            var bridge = new SIPBrowserBridge(New(Seed, SIPs, @"INSERT INTO Transactions (FolioID, SchemeID, TranDate, TranType, Amount, SourceType, SourceID) VALUES
-            (10, 1, '2026-01-05', 'SIP', 1000, 'SIP', 1), (10, 1, '2026-02-05', 'SIP', 1000, 'SIP', 1)"));
+            var bridge = new SIPBrowserBridge(New(Seed, SIPs, @"INSERT INTO Transactions (FolioID, SchemeID, TranDate, TranType, Amount, SourceType, SourceID, IsReversed) VALUES
+            (10, 1, '2026-01-05', 'SIP', 1000, 'SIP', 1, 0), (10, 1, '2026-02-05', 'SIP', 1000, 'SIP', 1, 0), (10, 1, '2026-03-05', 'SIP', 1000, 'SIP', 1, 1)"));
             var sips = bridge.GetDetailData(Filter("CustomerID", 1)).Tables[0];
             Assert.Equal(new object[] { 1L, 3L }, Column(sips, "SIPID"));
             Assert.Equal(new object[] { 2L, 0L }, Column(sips, "Installments"));
@@ -96,7 +96,8 @@ namespace Bralerio.AppServices.Tests
         public void ReconcileSIPSetsEachDueDateBesideItsTransaction()
         {
             var bridge = new ReconcileSIPBridge(New(Seed, "INSERT INTO SIP (SIPID, FolioID, SchemeID, Amount, SIPDay, StartDate) VALUES (7, 10, 1, 1000, 31, '2026-01-10')",
-            "INSERT INTO Transactions (TranID, FolioID, SchemeID, TranDate, TranType, Amount, SourceType, SourceID) VALUES (9, 10, 1, '2026-01-31', 'SIP', 1000, 'SIP', 7)"));
+            @"INSERT INTO Transactions (TranID, FolioID, SchemeID, TranDate, TranType, Amount, SourceType, SourceID, IsReversed) VALUES (9, 10, 1, '2026-01-31', 'SIP', 1000, 'SIP', 7, 0),
+            (10, 10, 1, '2026-02-28', 'SIP', 1000, 'SIP', 7, 1)"));
             var due = bridge.GetDetailData(Filter("SIPID", 7, "FromDate", "2025-12-01", "ToDate", "2026-03-31")).Tables[0];
             Assert.Equal(new object[] { "2026-01-31", "2026-02-28", "2026-03-31" }, Column(due, "DueDate"));
             Assert.Equal(new object[] { "Posted", "Missing", "Missing" }, Column(due, "Status"));
@@ -108,12 +109,12 @@ namespace Bralerio.AppServices.Tests
             var dataLib = New(Seed, SIPs);
             var bridge = new SIPTransactionPostingMB(dataLib);
             var due = bridge.GetDetailData(Filter("PostingDate", new System.DateTime(2026, 3, 5)));
-            Assert.Equal(new object[] { 40.0, System.DBNull.Value }, Column(due.Tables[0], "Units"));
+            Assert.Equal(new object[] { 40.0, System.DBNull.Value, System.DBNull.Value }, Column(due.Tables[0], "Units"));
             bridge.SaveData(due);
             bridge.SaveData(due);
             Assert.Equal(new object[] { "SIP", "2026-03-05", 1000.0, 40.0, 25.0, 1L }, Row(dataLib, "SELECT TranType, TranDate, Amount, Units, NAV, SourceID FROM Transactions WHERE SourceType = 'SIP'"));
-            Assert.Equal(new object[] { 2L, "NAV not available", "Pending" }, Row(dataLib, "SELECT SchemeID, Reason, Status FROM AutoTransactionPendingLog"));
-            Assert.Equal(new object[] { 2L }, Column(bridge.GetDetailData(Filter("PostingDate", "2026-03-05")).Tables[0], "SIPID"));
+            Assert.Equal(new object[] { "SIP 2 NAV not available", "SIP 4 NAV not available" }, Column(dataLib.GetDataTable("SELECT SourceType || ' ' || SourceID || ' ' || Reason AS Logged FROM AutoTransactionPendingLog"), "Logged"));
+            Assert.Equal(new object[] { 2L, 4L }, Column(bridge.GetDetailData(Filter("PostingDate", "2026-03-05")).Tables[0], "SIPID"));
         }
 
         [Fact]
@@ -155,8 +156,9 @@ namespace Bralerio.AppServices.Tests
             var key = new Dictionary<string, string> { { "AppID", saved["AppID"].ToString() }, { "Status", "Approved" } };
             Assert.True((bool)bridge.UpdateApplicationStatus(key)["Result"]);
             Assert.Equal(new object[] { "MUM/SIP/00002", "Asha", "Equity Fund" }, Values((DataTable)bridge.GetExcelData(key)["Application"], "AppCode", "CustomerName", "SchemeName"));
-            input["AppID"] = saved["AppID"];
+            input = new Dictionary<string, object> { { "AppID", saved["AppID"] }, { "Amount", 500 } };
             Assert.Equal("MUM/SIP/00002", bridge.SaveApplication(input)["AppCode"]);
+            Assert.Equal(new object[] { "Approved", 1L, 500.0 }, Values((DataTable)bridge.GetApplication(key)["Application"], "Status", "CustomerID", "Amount"));
             Assert.True((bool)bridge.DeleteApplication(key)["Result"]);
         }
 

@@ -113,14 +113,14 @@ namespace Bralerio.Shared.DataAccess
 
         /// <summary>
         /// Stores the changed rows of a table by the database table's key: added rows insert or replace,
-        /// modified rows update, deleted rows delete, all in one transaction. Columns the database table lacks are passed over.
+        /// modified rows update (found by the key's original value), deleted rows delete, all in one transaction. Columns the database table lacks are passed over.
         /// </summary>
         public int SaveTable(DataTable table, string tableName)
         {
             DataTable info = GetDataTable("SELECT name, pk FROM pragma_table_info(@Table) ORDER BY pk", new Hashtable { { "Table", tableName } });
             List<string> columns = info.Rows.Cast<DataRow>().Select(r => (string)r["name"]).Where(c => table.Columns.Contains(c)).ToList();
             List<string> keys = info.Rows.Cast<DataRow>().Where(r => (long)r["pk"] > 0).Select(r => (string)r["name"]).ToList();
-            string where = string.Join(" AND ", keys.Select(k => "\"" + k + "\" = @" + Param(k)));
+            string where = string.Join(" AND ", keys.Select(k => "\"" + k + "\" = @_" + Param(k)));
             return InTransaction(() =>
             {
                 int count = 0;
@@ -129,6 +129,7 @@ namespace Bralerio.Shared.DataAccess
                     Dictionary<string, object> values = new Dictionary<string, object>();
                     DataRowVersion version = row.RowState == DataRowState.Deleted ? DataRowVersion.Original : DataRowVersion.Current;
                     foreach (string column in columns) values[Param(column)] = row[column, version];
+                    foreach (string key in keys.Where(k => row.RowState != DataRowState.Added && table.Columns.Contains(k))) values["_" + Param(key)] = row[key, DataRowVersion.Original];
                     if (row.RowState == DataRowState.Added)
                     {
                         List<string> set = columns.Where(c => !(keys.Count == 1 && keys[0] == c && row[c] == DBNull.Value)).ToList();
@@ -136,7 +137,7 @@ namespace Bralerio.Shared.DataAccess
                             + ") VALUES (" + string.Join(", ", set.Select(c => "@" + Param(c))) + ")", values);
                     }
                     else if (row.RowState == DataRowState.Modified)
-                        count += ExecuteNonQuery("UPDATE \"" + tableName + "\" SET " + string.Join(", ", columns.Except(keys).Select(c => "\"" + c + "\" = @" + Param(c)))
+                        count += ExecuteNonQuery("UPDATE \"" + tableName + "\" SET " + string.Join(", ", columns.Select(c => "\"" + c + "\" = @" + Param(c)))
                             + " WHERE " + where, values);
                     else if (row.RowState == DataRowState.Deleted)
                         count += ExecuteNonQuery("DELETE FROM \"" + tableName + "\" WHERE " + where, values);

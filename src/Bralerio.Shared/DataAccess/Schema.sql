@@ -97,7 +97,9 @@ CREATE TABLE AutoTransactionPendingLog (
     TranType TEXT,
     Amount REAL,
     Reason TEXT NOT NULL,
-    Status TEXT NOT NULL DEFAULT 'Pending'
+    Status TEXT NOT NULL DEFAULT 'Pending',
+    SourceType TEXT,
+    SourceID INTEGER
 );
 
 CREATE TABLE ProfitLossSetting (

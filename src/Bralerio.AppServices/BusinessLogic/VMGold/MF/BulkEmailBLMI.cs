@@ -17,13 +17,13 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
         }
 
         /// <summary>
-        /// Policyholders with an email address whose FUP date falls from FromDate to ToDate, with policy number and FUP date
+        /// Policyholders with an email address whose active policy's FUP date falls from FromDate to ToDate, with policy number and FUP date
         /// </summary>
         public DataTable GetDetailData(ProcessParameters processParameters)
         {
             return dataLibrary.GetDataTable(@"SELECT c.CustomerID, c.CustomerName, c.Email, p.PolicyID, p.PolicyNo, p.FUPDate, p.Premium
                 FROM Policy p JOIN Customer c ON c.CustomerID = p.CustomerID
-                WHERE TRIM(COALESCE(c.Email, '')) <> '' AND (@FromDate IS NULL OR p.FUPDate >= @FromDate)
+                WHERE p.Status = 'Active' AND TRIM(COALESCE(c.Email, '')) <> '' AND (@FromDate IS NULL OR p.FUPDate >= @FromDate)
                 AND (@ToDate IS NULL OR p.FUPDate <= @ToDate) ORDER BY p.FUPDate, c.CustomerName, p.PolicyNo", processParameters);
         }
     }

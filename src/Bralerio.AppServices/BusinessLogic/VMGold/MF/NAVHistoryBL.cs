@@ -22,8 +22,8 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
         public DataSet GetDetailData(object filterBy)
         {
             return dataLibrary.GetDataSet(@"SELECT SchemeID, SchemeName, AMC, Category FROM Scheme WHERE SchemeID = @SchemeID;
-                SELECT NAVDate, NAV, NAV - LAG(NAV) OVER (ORDER BY NAVDate) AS Change FROM NAV
-                WHERE SchemeID = @SchemeID AND (@FromDate IS NULL OR NAVDate >= @FromDate) AND (@ToDate IS NULL OR NAVDate <= @ToDate)
+                SELECT NAVDate, NAV, Change FROM (SELECT NAVDate, NAV, NAV - LAG(NAV) OVER (ORDER BY NAVDate) AS Change FROM NAV WHERE SchemeID = @SchemeID)
+                WHERE (@FromDate IS NULL OR NAVDate >= @FromDate) AND (@ToDate IS NULL OR NAVDate <= @ToDate)
                 ORDER BY NAVDate", filterBy as IDictionary);
         }
     }

@@ -34,7 +34,7 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
                 SELECT d.SIPID, p.FolioID, p.SchemeID, d.DueDate, p.Amount AS SIPAmount, t.TranID, t.Amount, t.Units,
                     CASE WHEN t.TranID IS NULL THEN 'Missing' ELSE 'Posted' END AS Status
                 FROM Due d JOIN SIP p ON p.SIPID = d.SIPID JOIN Span s ON s.SIPID = d.SIPID
-                LEFT JOIN Transactions t ON t.SourceType = 'SIP' AND t.SourceID = d.SIPID AND t.TranDate = d.DueDate
+                LEFT JOIN Transactions t ON t.SourceType = 'SIP' AND t.SourceID = d.SIPID AND t.TranDate = d.DueDate AND t.IsReversed = 0
                 WHERE d.DueDate BETWEEN s.FirstDate AND s.LastDate ORDER BY d.SIPID, d.DueDate", filterBy as IDictionary);
         }
     }

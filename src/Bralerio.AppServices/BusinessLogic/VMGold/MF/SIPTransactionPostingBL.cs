@@ -39,11 +39,10 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
                 SELECT p.FolioID, p.SchemeID, @TranDate, 'SIP', p.Amount, p.Amount / n.NAV, n.NAV, 'SIP', p.SIPID
                 FROM SIP p JOIN NAV n ON n.SchemeID = p.SchemeID AND n.NAVDate = @TranDate
                 WHERE p.SIPID = @SIPID AND NOT EXISTS (SELECT 1 FROM Transactions t WHERE t.SourceType = 'SIP' AND t.SourceID = p.SIPID AND t.TranDate = @TranDate);
-                INSERT INTO AutoTransactionPendingLog (FolioID, SchemeID, TranDate, TranType, Amount, Reason)
-                SELECT p.FolioID, p.SchemeID, @TranDate, 'SIP', p.Amount, 'NAV not available' FROM SIP p
+                INSERT INTO AutoTransactionPendingLog (FolioID, SchemeID, TranDate, TranType, Amount, Reason, SourceType, SourceID)
+                SELECT p.FolioID, p.SchemeID, @TranDate, 'SIP', p.Amount, 'NAV not available', 'SIP', p.SIPID FROM SIP p
                 WHERE p.SIPID = @SIPID AND NOT EXISTS (SELECT 1 FROM NAV n WHERE n.SchemeID = p.SchemeID AND n.NAVDate = @TranDate)
-                AND NOT EXISTS (SELECT 1 FROM AutoTransactionPendingLog l WHERE l.FolioID = p.FolioID AND l.SchemeID = p.SchemeID AND l.TranDate = @TranDate
-                    AND l.TranType = 'SIP' AND l.Amount = p.Amount AND l.Status = 'Pending')", detailData.Tables[0]);
+                AND NOT EXISTS (SELECT 1 FROM AutoTransactionPendingLog l WHERE l.SourceType = 'SIP' AND l.SourceID = p.SIPID AND l.TranDate = @TranDate AND l.Status = 'Pending')", detailData.Tables[0]);
             return true;
         }
 

@@ -43,13 +43,12 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
                 INSERT INTO Transactions (FolioID, SchemeID, TranDate, TranType, Amount, Units, NAV, SourceType, SourceID)
                 SELECT FolioID, FromSchemeID, @TranDate, 'STP Out', -Amount, -Amount / FromNAV, FromNAV, 'STP', STPID FROM Due
                 UNION ALL SELECT FolioID, ToSchemeID, @TranDate, 'STP In', Amount, Amount / ToNAV, ToNAV, 'STP', STPID FROM Due;
-                WITH Missing AS (SELECT p.FolioID, CASE WHEN o.NAV IS NULL THEN p.FromSchemeID ELSE p.ToSchemeID END AS SchemeID, p.Amount
+                WITH Missing AS (SELECT p.STPID, p.FolioID, CASE WHEN o.NAV IS NULL THEN p.FromSchemeID ELSE p.ToSchemeID END AS SchemeID, p.Amount
                     FROM STP p LEFT JOIN NAV o ON o.SchemeID = p.FromSchemeID AND o.NAVDate = @TranDate LEFT JOIN NAV i ON i.SchemeID = p.ToSchemeID AND i.NAVDate = @TranDate
                     WHERE p.STPID = @STPID AND (o.NAV IS NULL OR i.NAV IS NULL))
-                INSERT INTO AutoTransactionPendingLog (FolioID, SchemeID, TranDate, TranType, Amount, Reason)
-                SELECT FolioID, SchemeID, @TranDate, 'STP', Amount, 'NAV not available' FROM Missing m
-                WHERE NOT EXISTS (SELECT 1 FROM AutoTransactionPendingLog l WHERE l.FolioID = m.FolioID AND l.SchemeID = m.SchemeID AND l.TranDate = @TranDate
-                    AND l.TranType = 'STP' AND l.Amount = m.Amount AND l.Status = 'Pending')", detailData.Tables[0]);
+                INSERT INTO AutoTransactionPendingLog (FolioID, SchemeID, TranDate, TranType, Amount, Reason, SourceType, SourceID)
+                SELECT FolioID, SchemeID, @TranDate, 'STP', Amount, 'NAV not available', 'STP', STPID FROM Missing m
+                WHERE NOT EXISTS (SELECT 1 FROM AutoTransactionPendingLog l WHERE l.SourceType = 'STP' AND l.SourceID = m.STPID AND l.TranDate = @TranDate AND l.Status = 'Pending')", detailData.Tables[0]);
             return true;
         }
     }

@@ -26,9 +26,10 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
             bool isNew = !values.TryGetValue("AppID", out appID) || appID == null || appID == System.DBNull.Value || appID.ToString() == "" || appID.ToString() == "0";
             values["AppID"] = isNew ? null : appID;
             values["AppCode"] = isNew ? GetAutoAppCode(values["Branch"] as string, values["AppType"] as string) : null;
-            DataRow saved = dataLibrary.GetDataTable(@"INSERT OR REPLACE INTO Application (AppID, AppCode, Branch, AppType, AppDate, CustomerID, SchemeID, Amount, Status)
-                VALUES (@AppID, COALESCE(@AppCode, (SELECT AppCode FROM Application WHERE AppID = @AppID)), @Branch, @AppType, @AppDate, @CustomerID, @SchemeID, @Amount, COALESCE(@Status, 'Pending'));
-                SELECT AppID, AppCode FROM Application WHERE AppID = last_insert_rowid()", values).Rows[0];
+            DataRow saved = dataLibrary.GetDataTable(isNew ? @"INSERT INTO Application (AppCode, Branch, AppType, AppDate, CustomerID, SchemeID, Amount, Status)
+                VALUES (@AppCode, @Branch, @AppType, @AppDate, @CustomerID, @SchemeID, @Amount, COALESCE(@Status, 'Pending')) RETURNING AppID, AppCode"
+                : @"UPDATE Application SET Branch = COALESCE(@Branch, Branch), AppType = COALESCE(@AppType, AppType), AppDate = COALESCE(@AppDate, AppDate), CustomerID = COALESCE(@CustomerID, CustomerID),
+                SchemeID = COALESCE(@SchemeID, SchemeID), Amount = COALESCE(@Amount, Amount), Status = COALESCE(@Status, Status) WHERE AppID = @AppID RETURNING AppID, AppCode", values).Rows[0];
             return new Dictionary<string, object> { { "AppID", saved["AppID"] }, { "AppCode", saved["AppCode"] } };
         }
 

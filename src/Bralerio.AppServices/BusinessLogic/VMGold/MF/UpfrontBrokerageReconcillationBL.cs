@@ -31,12 +31,12 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
         }
 
         /// <summary>
-        /// Records the Received amount of each row of the first table and marks it reconciled
+        /// Records the Received amount of each row of the first table that carries one and marks it reconciled
         /// </summary>
         public bool SaveData(DataSet masterTable)
         {
             dataLibrary.ExecuteNonQuery(@"UPDATE Brokerage SET ReceivedAmount = @Received, IsReconciled = 1
-                WHERE BrokerageID = @BrokerageID AND BrokerageType = 'Upfront' AND Direction = 'Receivable'", masterTable.Tables[0]);
+                WHERE BrokerageID = @BrokerageID AND @Received IS NOT NULL AND BrokerageType = 'Upfront' AND Direction = 'Receivable'", masterTable.Tables[0]);
             return true;
         }
     }
