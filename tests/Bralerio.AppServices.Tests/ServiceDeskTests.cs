@@ -39,6 +39,12 @@ namespace Bralerio.AppServices.Tests
             Assert.Equal(new[] { "BR1/1/00005", "2026-04-06" }, new[] { row["RefCode"], row["DueDate"] });
             Assert.Equal(new object[] { "Letter", "Proof" }, Column(request["ServRequDoc"], "DocuName"));
             Assert.Equal(new object[] { 0L }, Column(bridge.GetServRequDoc(id.ToString(), 2)["ServRequDoc"], "IsReceived"));
+            var documents = (DataTable)request["ServRequDoc"];
+            documents.Rows[0]["IsReceived"] = 1;
+            documents.Rows[0]["ReceivedDate"] = "2026-04-01";
+            bridge.SaveServiceRequest(Values("ServRequID", id, "ServRequDoc", documents));
+            Assert.Equal(new object[] { 1L, "2026-04-01" }, ((DataTable)bridge.GetServRequDoc(id.ToString(), 1)["ServRequDoc"]).Rows[0].ItemArray[3..]);
+            Assert.Equal(new object[] { "Proof" }, Column(bridge.GetServReqDashBoardDocuPendList(""), "PendingDocuNames"));
 
             Assert.True((bool)bridge.UpdateServiceRequestStatus(Keys("ServRequID", id, "Status", "Closed"))["Result"]);
             Assert.Equal("BR1/1/00005", bridge.SaveServiceRequest(Values("ServRequID", id, "Remarks", "Done"))["RefCode"]);

@@ -21,7 +21,8 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
 
         /// <summary>
         /// Adds a request (no ServRequID): its RefCode from GetAutoRefCode, DueDate = RequDate + its type's SLADays,
-        /// and its type's documents as pending; or updates the given columns of an existing one. Answers {"ServRequID", "RefCode"}.
+        /// and its type's documents as pending; or updates the given columns of an existing one. The changes of a "ServRequDoc" table
+        /// (as GetServiceRequest answers it, e.g. IsReceived and ReceivedDate) are stored too. Answers {"ServRequID", "RefCode"}.
         /// </summary>
         public Dictionary<string, object> SaveServiceRequest(Dictionary<string, object> inputPara)
         {
@@ -40,6 +41,7 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
                         RETURNING ServRequID", request);
                     return dataLibrary.ExecuteNonQuery("INSERT INTO ServRequDoc (ServRequID, DocuID) SELECT @ServRequID, DocuID FROM ServiceRequestDocument WHERE RequTypeID = @RequTypeID", request);
                 });
+            if (request.GetValueOrDefault("ServRequDoc") is DataTable documents) dataLibrary.SaveTable(documents, "ServRequDoc");
             return new Dictionary<string, object> { { "ServRequID", request["ServRequID"] }, { "RefCode", request["RefCode"] } };
         }
 
