@@ -38,6 +38,7 @@ namespace Bralerio.AppServices.Tests
             Assert.Equal("Alpha", data.Tables[0].Rows[0]["SchemeName"]);
             Assert.Equal(new object[] { 11.0, 10.5 }, Column(data.Tables[1], "NAV"));
             Assert.Equal(new object[] { 1.0, -0.5 }, Column(data.Tables[1], "Change"));
+            Assert.Equal(new object[] { Null }, Column(new NAVHistoryBridgeMI(dataLib).GetDetailData(Filter("SchemeID", 2)).Tables[1], "Change"));
         }
 
         [Fact]

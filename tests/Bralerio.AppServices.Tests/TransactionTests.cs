@@ -113,7 +113,7 @@ namespace Bralerio.AppServices.Tests
             bridge.SaveData(due);
             bridge.SaveData(due);
             Assert.Equal(new object[] { "SIP", "2026-03-05", 1000.0, 40.0, 25.0, 1L }, Row(dataLib, "SELECT TranType, TranDate, Amount, Units, NAV, SourceID FROM Transactions WHERE SourceType = 'SIP'"));
-            Assert.Equal(new object[] { "SIP 2 NAV not available", "SIP 4 NAV not available" }, Column(dataLib.GetDataTable("SELECT SourceType || ' ' || SourceID || ' ' || Reason AS Logged FROM AutoTransactionPendingLog"), "Logged"));
+            Assert.Equal(new object[] { "SIP 2 2 NAV not available Pending", "SIP 4 2 NAV not available Pending" }, Column(dataLib.GetDataTable("SELECT SourceType || ' ' || SourceID || ' ' || SchemeID || ' ' || Reason || ' ' || Status AS Logged FROM AutoTransactionPendingLog"), "Logged"));
             Assert.Equal(new object[] { 2L, 4L }, Column(bridge.GetDetailData(Filter("PostingDate", "2026-03-05")).Tables[0], "SIPID"));
         }
 

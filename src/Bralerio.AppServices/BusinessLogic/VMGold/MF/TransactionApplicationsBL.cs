@@ -24,8 +24,7 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
             Dictionary<string, object> values = new Dictionary<string, object>(inputPara);
             object appID;
             bool isNew = !values.TryGetValue("AppID", out appID) || appID == null || appID == System.DBNull.Value || appID.ToString() == "" || appID.ToString() == "0";
-            values["AppID"] = isNew ? null : appID;
-            values["AppCode"] = isNew ? GetAutoAppCode(values["Branch"] as string, values["AppType"] as string) : null;
+            if (isNew) values["AppCode"] = GetAutoAppCode(values["Branch"] as string, values["AppType"] as string);
             DataRow saved = dataLibrary.GetDataTable(isNew ? @"INSERT INTO Application (AppCode, Branch, AppType, AppDate, CustomerID, SchemeID, Amount, Status)
                 VALUES (@AppCode, @Branch, @AppType, @AppDate, @CustomerID, @SchemeID, @Amount, COALESCE(@Status, 'Pending')) RETURNING AppID, AppCode"
                 : @"UPDATE Application SET Branch = COALESCE(@Branch, Branch), AppType = COALESCE(@AppType, AppType), AppDate = COALESCE(@AppDate, AppDate), CustomerID = COALESCE(@CustomerID, CustomerID),
