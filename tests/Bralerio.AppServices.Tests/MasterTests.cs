@@ -109,7 +109,8 @@ namespace Bralerio.AppServices.Tests
         [Fact]
         public void FolioTransferBridgeMovesFoliosToTheNewCustomer()
         {
-            var bridge = new FolioTransferBridge(New(Folios));
+            var db = New(Folios, "INSERT INTO Goal (GoalID, CustomerID, GoalName) VALUES (5, 1, 'Retirement'); INSERT INTO FolioGoalMapping (FolioID, GoalID) VALUES (10, 5), (11, 5)");
+            var bridge = new FolioTransferBridge(db);
             var transfer = new DataTable();
             transfer.Columns.Add("FolioID", typeof(long));
             transfer.Columns.Add("ToCustomerID", typeof(long));
@@ -119,6 +120,8 @@ namespace Bralerio.AppServices.Tests
             var ravi = bridge.GetData(Filter("CustomerID", 2));
             Assert.Equal(new object[] { "F10", "F20" }, new[] { ravi.Rows[0]["FolioNo"], ravi.Rows[1]["FolioNo"] });
             Assert.Equal("Ravi", bridge.GetData(Filter("FolioNo", "F10")).Rows[0]["CustomerName"]);
+            Assert.Equal("F11", ((DataRow)Assert.Single(new FolioGoalMappingBridge(db).GetDetailData(Filter("CustomerID", 1)).Tables[2].Rows))["FolioNo"]);
+            Assert.Empty(new FolioGoalMappingBridge(db).GetDetailData(Filter("CustomerID", 2)).Tables[2].Rows);
         }
 
         [Fact]

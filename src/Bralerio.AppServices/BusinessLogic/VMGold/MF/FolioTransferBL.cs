@@ -23,11 +23,11 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
         }
 
         /// <summary>
-        /// Moves each FolioID to its ToCustomerID
+        /// Moves each FolioID to its ToCustomerID; its mappings to goals of other customers are dropped
         /// </summary>
         public bool SaveData(DataTable masterTable)
         {
-            dataLibrary.ExecuteNonQuery("UPDATE Folio SET CustomerID = @ToCustomerID WHERE FolioID = @FolioID", masterTable);
+            dataLibrary.ExecuteNonQuery("DELETE FROM FolioGoalMapping WHERE FolioID = @FolioID AND GoalID NOT IN (SELECT GoalID FROM Goal WHERE CustomerID = @ToCustomerID); UPDATE Folio SET CustomerID = @ToCustomerID WHERE FolioID = @FolioID", masterTable);
             return true;
         }
     }
