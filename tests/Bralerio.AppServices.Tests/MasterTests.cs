@@ -120,8 +120,9 @@ namespace Bralerio.AppServices.Tests
             var ravi = bridge.GetData(Filter("CustomerID", 2));
             Assert.Equal(new object[] { "F10", "F20" }, new[] { ravi.Rows[0]["FolioNo"], ravi.Rows[1]["FolioNo"] });
             Assert.Equal("Ravi", bridge.GetData(Filter("FolioNo", "F10")).Rows[0]["CustomerName"]);
-            Assert.Equal("F11", ((DataRow)Assert.Single(new FolioGoalMappingBridge(db).GetDetailData(Filter("CustomerID", 1)).Tables[2].Rows))["FolioNo"]);
-            Assert.Empty(new FolioGoalMappingBridge(db).GetDetailData(Filter("CustomerID", 2)).Tables[2].Rows);
+            var mappings = new FolioGoalMappingBridge(db);
+            Assert.Equal("F11", ((DataRow)Assert.Single(mappings.GetData(Filter("CustomerID", 1)).Rows))["FolioNo"]);
+            Assert.Empty(mappings.GetData(Filter("CustomerID", 2)).Rows);
         }
 
         [Fact]
