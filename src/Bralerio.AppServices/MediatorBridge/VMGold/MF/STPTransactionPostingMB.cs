@@ -33,11 +33,11 @@ namespace Bralerio.AppServices.MediatorBridge.VMGold.MF
 
         public bool SaveData(System.Data.DataSet detailData)
         {
-            STPTransactionPostingBL sipTransactionPostingBL = null;
+            STPTransactionPostingBL stpTransactionPostingBL = null;
             try
             {
-                sipTransactionPostingBL = new STPTransactionPostingBL(dataLibrary);
-                return sipTransactionPostingBL.SaveData(detailData);
+                stpTransactionPostingBL = new STPTransactionPostingBL(dataLibrary);
+                return stpTransactionPostingBL.SaveData(detailData);
             }
             catch
             {
@@ -45,7 +45,7 @@ namespace Bralerio.AppServices.MediatorBridge.VMGold.MF
             }
             finally
             {
-                sipTransactionPostingBL = null;
+                stpTransactionPostingBL = null;
             }
         }
 
@@ -60,11 +60,11 @@ namespace Bralerio.AppServices.MediatorBridge.VMGold.MF
 
         public DataSet GetDetailData(object filterBy)
         {
-            STPTransactionPostingBL sipTransactionPostingBL = null;
+            STPTransactionPostingBL stpTransactionPostingBL = null;
             try
             {
-                sipTransactionPostingBL = new STPTransactionPostingBL(dataLibrary);
-                return sipTransactionPostingBL.GetDetailData(filterBy);
+                stpTransactionPostingBL = new STPTransactionPostingBL(dataLibrary);
+                return stpTransactionPostingBL.GetDetailData(filterBy);
             }
             catch
             {
@@ -72,7 +72,7 @@ namespace Bralerio.AppServices.MediatorBridge.VMGold.MF
             }
             finally
             {
-                sipTransactionPostingBL = null;
+                stpTransactionPostingBL = null;
             }
         }
 
