@@ -31,13 +31,13 @@ namespace Bralerio.AppServices.MediatorBridge.VMGold.MF
 
         #region ISpecialBrokerage Implementation
 
-        public bool SaveData(System.Data.DataTable trailPayableDetailTable)
+        public bool SaveData(System.Data.DataTable masterTable)
         {
             SpecialBrokerageBL specialBrokerageBL = null;
             try
             {
                 specialBrokerageBL = new SpecialBrokerageBL(dataLibrary);
-                return specialBrokerageBL.SaveData(trailPayableDetailTable);
+                return specialBrokerageBL.SaveData(masterTable);
             }
             catch
             {
