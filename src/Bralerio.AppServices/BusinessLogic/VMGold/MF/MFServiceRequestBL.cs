@@ -107,12 +107,12 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
         }
 
         /// <summary>
-        /// Deletes a request type (the bridge calls its id ServRequID) with its documents
+        /// Deletes a request type with its documents
         /// </summary>
-        public bool DeleteRequType(object ServRequID)
+        public bool DeleteRequType(object RequTypeID)
         {
             return dataLibrary.InTransaction(() => dataLibrary.ExecuteNonQuery("DELETE FROM ServiceRequestDocument WHERE RequTypeID = @ID; DELETE FROM ServiceRequestType WHERE RequTypeID = @ID",
-                new Hashtable { { "ID", ServRequID } })) > 0;
+                new Hashtable { { "ID", RequTypeID } })) > 0;
         }
 
         /// <summary>

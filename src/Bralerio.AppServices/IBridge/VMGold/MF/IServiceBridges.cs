@@ -56,7 +56,7 @@ namespace Bralerio.AppServices.IBridge.VMGold.MF
         bool SaveRequestType(DataTable RequTypeData);
         bool SaveRequestDocument(DataTable RequDoc);
         DataTable GetBranchName();
-        bool DeleteRequType(object ServRequID);
+        bool DeleteRequType(object RequTypeID);
         bool DeleteServRequDoc(object DocuID);
         DataTable GetServRemarks();
     }

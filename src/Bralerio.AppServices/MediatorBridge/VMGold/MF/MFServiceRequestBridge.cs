@@ -417,13 +417,13 @@ namespace Bralerio.AppServices.MediatorBridge.VMGold.MF
             }
         }
 
-        public Boolean DeleteRequType(object ServRequID)
+        public Boolean DeleteRequType(object RequTypeID)
         {
             MFServiceRequestBL objMFServReqBL = null;
             try
             {
                 objMFServReqBL = new MFServiceRequestBL(dataLibrary);
-                return objMFServReqBL.DeleteRequType(ServRequID);
+                return objMFServReqBL.DeleteRequType(RequTypeID);
             }
             catch
             {
