@@ -34,12 +34,10 @@ namespace Bralerio.AppServices.MediatorBridge.VMGold.MF
         public bool SaveRequest(DataTable requestData)
         {
             ServiceRequestBL srObject = null;
-            bool flag = false;
             try
             {
                 srObject = new ServiceRequestBL(dataLibrary);
-                flag = srObject.SaveRequest(requestData);
-                return flag;
+                return srObject.SaveRequest(requestData);
             }
             catch
             {
