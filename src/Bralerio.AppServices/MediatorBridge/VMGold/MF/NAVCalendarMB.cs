@@ -19,7 +19,7 @@ namespace Bralerio.AppServices.MediatorBridge.VMGold.MF
         }
 
         #endregion
-        public bool SaveData(DataTable navEntryTable)
+        public bool SaveData(DataTable masterTable)
         {
             return true;
         }

@@ -20,7 +20,7 @@ namespace Bralerio.AppServices.MediatorBridge.VMGold.MF
         }
 
         #endregion
-        public bool SaveData(DataTable navEntryTable)
+        public bool SaveData(DataTable masterTable)
         {
             return true;
         }
